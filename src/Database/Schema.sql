@@ -113,3 +113,80 @@ CREATE TABLE F_PayOutList (
     CreateTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
     Remark VARCHAR(500)
 );
+
+-- Stored procedures. Paging procedures take PageIndex (from 1) and PageSize, return that page and
+-- set RecordCount (all matching rows) and PageCount (RecordCount / PageSize, rounded up). Table
+-- columns are qualified, since a parameter hides a column of the same name.
+
+DELIMITER //
+
+-- Orders, evaluations and refunds
+
+DROP PROCEDURE IF EXISTS GetD_OrderInfoCollectionByOrderNoForPaging //
+CREATE PROCEDURE GetD_OrderInfoCollectionByOrderNoForPaging(IN PageIndex INT, IN PageSize INT,
+    IN OrderNo VARCHAR(50), OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM D_OrderInfo o WHERE INSTR(o.OrderNo, OrderNo) > 0;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT o.* FROM D_OrderInfo o WHERE INSTR(o.OrderNo, OrderNo) > 0
+    ORDER BY o.CreateTime DESC, o.OrderID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_OrderInfoForPaging //
+CREATE PROCEDURE GetD_OrderInfoForPaging(IN PageIndex INT, IN PageSize INT, IN Uid INT, IN State INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM D_OrderInfo o
+    WHERE (Uid IS NULL OR o.Uid = Uid) AND (State IS NULL OR o.State = State);
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT o.* FROM D_OrderInfo o
+    WHERE (Uid IS NULL OR o.Uid = Uid) AND (State IS NULL OR o.State = State)
+    ORDER BY o.CreateTime DESC, o.OrderID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_OrderInfoForHomeIndex //
+CREATE PROCEDURE GetD_OrderInfoForHomeIndex(IN Uid INT)
+BEGIN
+    SELECT o.* FROM D_OrderInfo o WHERE Uid IS NULL OR o.Uid = Uid
+    ORDER BY o.CreateTime DESC, o.OrderID DESC LIMIT 10;
+END //
+
+DROP PROCEDURE IF EXISTS GetExD_OrderInfoByEntityByOrderID //
+CREATE PROCEDURE GetExD_OrderInfoByEntityByOrderID(IN OrderID INT)
+BEGIN
+    SELECT o.* FROM D_OrderInfo o WHERE o.OrderID = OrderID;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_OrderEvaluationForPaging //
+CREATE PROCEDURE GetD_OrderEvaluationForPaging(IN PageIndex INT, IN PageSize INT, IN OrderID INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM D_OrderEvaluation e WHERE OrderID IS NULL OR e.OrderID = OrderID;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT e.* FROM D_OrderEvaluation e WHERE OrderID IS NULL OR e.OrderID = OrderID
+    ORDER BY e.CreateTime DESC, e.EvaluationID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_RefundApplyCollectionDetails //
+CREATE PROCEDURE GetD_RefundApplyCollectionDetails(IN Details INT)
+BEGIN
+    SELECT r.*, o.OrderNo, o.ProjectName FROM D_RefundApply r LEFT JOIN D_OrderInfo o ON o.OrderID = r.OrderID
+    WHERE r.RefundID = Details;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_RefundApplyCollectionForPaging //
+CREATE PROCEDURE GetD_RefundApplyCollectionForPaging(IN PageIndex INT, IN PageSize INT, IN State INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM D_RefundApply r WHERE State IS NULL OR r.State = State;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT r.*, o.OrderNo, o.ProjectName FROM D_RefundApply r LEFT JOIN D_OrderInfo o ON o.OrderID = r.OrderID
+    WHERE State IS NULL OR r.State = State
+    ORDER BY r.CreateTime DESC, r.RefundID DESC LIMIT skip, PageSize;
+END //
+
+DELIMITER ;
