@@ -189,4 +189,70 @@ BEGIN
     ORDER BY r.CreateTime DESC, r.RefundID DESC LIMIT skip, PageSize;
 END //
 
+-- Works and project comments
+
+-- The where text that ExD_WorksInfoDBO builds is written in the original server's dialect;
+-- GetD_WorksInfoCollectionAny maps its isnull, getdate and datediff to MariaDB's ifnull, NOW and
+-- these two: datediff(D, a, b) counts the day boundaries and datediff(MM, a, b) the month
+-- boundaries between a and b.
+DROP FUNCTION IF EXISTS DateDiffDay //
+CREATE FUNCTION DateDiffDay(StartDate DATETIME, EndDate DATETIME) RETURNS INT DETERMINISTIC
+    RETURN DATEDIFF(EndDate, StartDate) //
+
+DROP FUNCTION IF EXISTS DateDiffMonth //
+CREATE FUNCTION DateDiffMonth(StartDate DATETIME, EndDate DATETIME) RETURNS INT DETERMINISTIC
+    RETURN (YEAR(EndDate) * 12 + MONTH(EndDate)) - (YEAR(StartDate) * 12 + MONTH(StartDate)) //
+
+-- The works that match the where text, sorted by the order text; uid > 0: only that user's.
+-- pageindex and pagesize > 0: that page; else the first scount works (all when scount is 0).
+DROP PROCEDURE IF EXISTS GetD_WorksInfoCollectionAny //
+CREATE PROCEDURE GetD_WorksInfoCollectionAny(IN uid INT, IN opuserid INT, IN pageindex INT, IN pagesize INT,
+    IN scount INT, IN `where` TEXT, IN `order` TEXT, OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE filter TEXT DEFAULT CONCAT('(', REPLACE(REPLACE(REPLACE(REPLACE(`where`, 'isnull(', 'ifnull('),
+        'getdate()', 'NOW()'), 'datediff(D,', 'DateDiffDay('), 'datediff(MM,', 'DateDiffMonth('), ') AND (? <= 0 OR Uid = ?)');
+    DECLARE skip INT DEFAULT 0;
+    DECLARE take INT DEFAULT 2147483647;
+    IF pageindex > 0 AND pagesize > 0 THEN
+        SET skip = (pageindex - 1) * pagesize, take = pagesize;
+    ELSEIF scount > 0 THEN
+        SET take = scount;
+    END IF;
+    PREPARE counter FROM CONCAT('SELECT COUNT(*) INTO @RecordCount FROM D_WorksInfo WHERE ', filter);
+    EXECUTE counter USING uid, uid;
+    DEALLOCATE PREPARE counter;
+    SET RecordCount = @RecordCount, PageCount = IF(pagesize > 0, CEIL(@RecordCount / pagesize), 0);
+    PREPARE reader FROM CONCAT('SELECT * FROM D_WorksInfo WHERE ', filter, ' ORDER BY ', `order`, ', WorksID DESC LIMIT ?, ?');
+    EXECUTE reader USING uid, uid, skip, take;
+    DEALLOCATE PREPARE reader;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_ProjectCommentCollectionByParentID //
+CREATE PROCEDURE GetD_ProjectCommentCollectionByParentID(IN ParentID INT)
+BEGIN
+    SELECT c.* FROM D_ProjectComment c WHERE c.ParentID = ParentID ORDER BY c.CreateTime, c.CommentID;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_ProjectCommentCollectionForPaging //
+CREATE PROCEDURE GetD_ProjectCommentCollectionForPaging(IN PageIndex INT, IN PageSize INT, IN WorkID INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM D_ProjectComment c WHERE c.ParentID = 0 AND (WorkID IS NULL OR c.WorkID = WorkID);
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT c.* FROM D_ProjectComment c WHERE c.ParentID = 0 AND (WorkID IS NULL OR c.WorkID = WorkID)
+    ORDER BY c.CreateTime DESC, c.CommentID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetD_ProjectCommentCollectionByWorkID //
+CREATE PROCEDURE GetD_ProjectCommentCollectionByWorkID(IN WorkID INT, IN pageindex INT, IN pagesize INT,
+    OUT pagecount INT, OUT recordcount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (pageindex - 1) * pagesize;
+    SELECT COUNT(*) INTO recordcount FROM D_ProjectComment c WHERE c.ParentID = 0 AND c.WorkID = WorkID;
+    SET pagecount = CEIL(recordcount / pagesize);
+    SELECT c.* FROM D_ProjectComment c WHERE c.ParentID = 0 AND c.WorkID = WorkID
+    ORDER BY c.CreateTime DESC, c.CommentID DESC LIMIT skip, pagesize;
+END //
+
 DELIMITER ;
