@@ -255,4 +255,86 @@ BEGIN
     ORDER BY c.CreateTime DESC, c.CommentID DESC LIMIT skip, pagesize;
 END //
 
+-- Customers, ads, fund changes and payouts
+
+DROP PROCEDURE IF EXISTS GetA_AdsInfoCollectionSortForPaging //
+CREATE PROCEDURE GetA_AdsInfoCollectionSortForPaging(IN PageIndex INT, IN PageSize INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM A_AdsInfo;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT a.* FROM A_AdsInfo a ORDER BY a.Sort, a.AdsID LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetE_CustomerInfoCollectionForPaging //
+CREATE PROCEDURE GetE_CustomerInfoCollectionForPaging(IN PageIndex INT, IN PageSize INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM E_CustomerInfo;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT c.* FROM E_CustomerInfo c ORDER BY c.CreateTime DESC, c.CustomerID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetE_CustomerInfoAcountMageForPaging //
+CREATE PROCEDURE GetE_CustomerInfoAcountMageForPaging(IN PageIndex INT, IN PageSize INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM E_CustomerInfo;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT c.* FROM E_CustomerInfo c ORDER BY c.Balance DESC, c.CustomerID LIMIT skip, PageSize;
+END //
+
+-- The customers other than Uid whom Uid does not follow.
+DROP PROCEDURE IF EXISTS GetE_CustomerInfo_NoAttention //
+CREATE PROCEDURE GetE_CustomerInfo_NoAttention(IN Uid INT)
+BEGIN
+    SELECT c.* FROM E_CustomerInfo c
+    WHERE c.CustomerID <> Uid
+        AND NOT EXISTS (SELECT 1 FROM E_AttentionInfo a WHERE a.Uid = Uid AND a.AttentionUid = c.CustomerID)
+    ORDER BY c.CustomerID;
+END //
+
+DROP PROCEDURE IF EXISTS GetAccountMageDetailed //
+CREATE PROCEDURE GetAccountMageDetailed(IN CID INT)
+BEGIN
+    SELECT f.* FROM F_FundChangeInfo f WHERE f.Uid = CID ORDER BY f.CreateTime DESC, f.FundChangeID DESC;
+END //
+
+DROP PROCEDURE IF EXISTS GetF_FundChangeInfoCollectionForPaging //
+CREATE PROCEDURE GetF_FundChangeInfoCollectionForPaging(IN PageIndex INT, IN PageSize INT, IN Uid INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM F_FundChangeInfo f WHERE Uid IS NULL OR f.Uid = Uid;
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT f.* FROM F_FundChangeInfo f WHERE Uid IS NULL OR f.Uid = Uid
+    ORDER BY f.CreateTime DESC, f.FundChangeID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetF_FundChangeInfoCollectionAny //
+CREATE PROCEDURE GetF_FundChangeInfoCollectionAny(IN PageIndex INT, IN PageSize INT, IN Uid INT, IN FMType INT,
+    OUT RecordCount INT, OUT PageCount INT, OUT FullSum DECIMAL(18,2), OUT GrossCharge DECIMAL(18,2))
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*), IFNULL(SUM(f.FMSum), 0), IFNULL(SUM(f.FMInComeSum), 0) INTO RecordCount, FullSum, GrossCharge
+    FROM F_FundChangeInfo f WHERE (Uid IS NULL OR f.Uid = Uid) AND (FMType IS NULL OR f.FMType = FMType);
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT f.* FROM F_FundChangeInfo f WHERE (Uid IS NULL OR f.Uid = Uid) AND (FMType IS NULL OR f.FMType = FMType)
+    ORDER BY f.CreateTime DESC, f.FundChangeID DESC LIMIT skip, PageSize;
+END //
+
+DROP PROCEDURE IF EXISTS GetF_PayOutListForPaging //
+CREATE PROCEDURE GetF_PayOutListForPaging(IN PageIndex INT, IN PageSize INT, IN Uid INT, IN State INT,
+    OUT RecordCount INT, OUT PageCount INT)
+BEGIN
+    DECLARE skip INT DEFAULT (PageIndex - 1) * PageSize;
+    SELECT COUNT(*) INTO RecordCount FROM F_PayOutList p WHERE (Uid IS NULL OR p.Uid = Uid) AND (State IS NULL OR p.State = State);
+    SET PageCount = CEIL(RecordCount / PageSize);
+    SELECT p.* FROM F_PayOutList p WHERE (Uid IS NULL OR p.Uid = Uid) AND (State IS NULL OR p.State = State)
+    ORDER BY p.CreateTime DESC, p.PayOutID DESC LIMIT skip, PageSize;
+END //
+
 DELIMITER ;
