@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 
 missing=()
 for pkg in mono-devel mariadb-server; do
-    dpkg -s "$pkg" 2>/dev/null | grep -q '^Status: install ok installed' || missing+=("$pkg")
+    [ "$(dpkg-query -W -f='${Status}' "$pkg" 2>/dev/null)" = "install ok installed" ] || missing+=("$pkg")
 done
 if [ ${#missing[@]} -gt 0 ]; then
     apt-get update
