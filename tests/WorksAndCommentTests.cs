@@ -25,6 +25,16 @@ namespace Obrenix.BusinessImplement.Tests
             Put("D_ProjectComment", new { WorkID = workId, UserID = 1, ParentID = parentId, Content = content, CreateTime = Now.AddMinutes(-minutesAgo) });
         }
 
+        /// <summary>Three top-level comments of work 1, a reply to another and a comment of work 2.</summary>
+        private static void TopLevelComments()
+        {
+            Comment(1, 0, "c3", 3);
+            Comment(1, 0, "c2", 2);
+            Comment(1, 0, "c1", 1);
+            Comment(1, 5, "reply", 0);
+            Comment(2, 0, "other work", 0);
+        }
+
         [Fact]
         public void Works_of_a_user_are_paged_newest_first_and_deleted_ones_never_show()
         {
@@ -122,11 +132,7 @@ namespace Obrenix.BusinessImplement.Tests
         [Fact]
         public void Top_level_comments_of_a_work_are_paged_newest_first_with_the_total_last()
         {
-            Comment(1, 0, "c3", 3);
-            Comment(1, 0, "c2", 2);
-            Comment(1, 0, "c1", 1);
-            Comment(1, 5, "reply", 0);
-            Comment(2, 0, "other work", 0);
+            TopLevelComments();
             var args = Paging(1, 2);
             args["WorkID"] = 1;
 
@@ -139,11 +145,7 @@ namespace Obrenix.BusinessImplement.Tests
         [Fact]
         public void Comments_by_work_bring_the_page_and_its_counts()
         {
-            Comment(1, 0, "c3", 3);
-            Comment(1, 0, "c2", 2);
-            Comment(1, 0, "c1", 1);
-            Comment(1, 5, "reply", 0);
-            Comment(2, 0, "other work", 0);
+            TopLevelComments();
 
             var result = new ExD_ProjectCommentService().GetD_ProjectCommentByWorkID(new Dictionary<string, object> { { "WorkID", 1 }, { "pageindex", 2 }, { "pagesize", 2 } });
 
