@@ -48,11 +48,11 @@ namespace BelriFen.Obrenix.BusinessImplement
             args.Remove("PageCount");            
 
             List<ExD_OrderEvaluationEntity> result = (List<ExD_OrderEvaluationEntity>)this.GetAllBySP(SPName, entity, args, ref outArgs);
-            ExD_OrderEvaluationEntity _phase = new ExD_OrderEvaluationEntity();
+            ExD_OrderEvaluationEntity countEntity = new ExD_OrderEvaluationEntity();
             // The total goes into count, not Remark as in the other paging reads. This row is
             // always the last entry, so callers must drop it before using the rows.
-            _phase.count = outArgs["RecordCount"].ToString();
-            result.Add(_phase);
+            countEntity.count = outArgs["RecordCount"].ToString();
+            result.Add(countEntity);
 
             return result;
 
