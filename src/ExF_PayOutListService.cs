@@ -34,14 +34,14 @@ namespace BelriFen.Obrenix.BusinessImplement
         {
             try
             {
-                List<ExF_PayOutListEntity> empEntriesReturn = new List<ExF_PayOutListEntity>();
+                List<ExF_PayOutListEntity> list = new List<ExF_PayOutListEntity>();
                 // A scope is opened here only when none is active, so a caller's existing scope
                 // decides the commit and the read joins it.
                 if (this.dac.Scope == null)
                 {
                     using (CommonScope scopedac = new CommonScope(this.dac))
                     {
-                        empEntriesReturn = new ExF_PayOutListDBO(this.dac).GetF_PayOutListCollectionAny(args);
+                        list = new ExF_PayOutListDBO(this.dac).GetF_PayOutListCollectionAny(args);
 
                         // Reached only if the query returns without throwing. If it throws, the
                         // scope is disposed without being completed.
@@ -50,10 +50,10 @@ namespace BelriFen.Obrenix.BusinessImplement
                 }
                 else
                 {
-                    empEntriesReturn = new ExF_PayOutListDBO(this.dac).GetF_PayOutListCollectionAny(args);
+                    list = new ExF_PayOutListDBO(this.dac).GetF_PayOutListCollectionAny(args);
                 }
 
-                return empEntriesReturn;
+                return list;
             }
             catch (Exception ex)
             {
